@@ -249,6 +249,7 @@ public class BikeSelectionHandler : MonoBehaviour {
 		}
 		
 		Check_BikeDetails(_iBikeCount);
+		CheckUpgradeVideoHashKey();
 		
 		// The delay lets the page tween-in begin before the menu music is restarted.
 		Invoke ("Set_Sounds",0.5f);
@@ -842,6 +843,10 @@ public class BikeSelectionHandler : MonoBehaviour {
 		// One video-unlock button is kept per bike index, so Btn_VidoeUnlock needs an entry at
 		// _iBikeCount. All the others are turned off first, so at most one is ever visible.
 		Btn_VidoeUnlock [_iBikeCount].SetActive (true);
+		// The cost panel that an owned bike or Btn_Next / Btn_Prev hid comes back with the price.
+		mg_CostPanel.SetActive(true);
+		mg_CostPanel.transform.localScale = Vector3.one;
+		Text_BikeCoSt.enabled = true;
 		Btn_Play.SetActive(false);
 			Btn_Buy.SetActive(true);
 	}

@@ -58,6 +58,10 @@ public class TimerScript : MonoBehaviour
 				
 				mb_CallLife = true;
 				mb_UpdateTime = false;
+				// Opens the life popup with its bar full and draining.
+				UI_Handler._instance.RequesttoEnableUIObject(3);
+				UI_Handler._instance.LifePanel.GetComponent<Watcvideosuccess>().ResetVideoObejct();
+				UI_Handler._instance.LifePanel.GetComponent<Watcvideosuccess>().enabled = true;
 			}
 		}	
 	}

@@ -138,7 +138,7 @@ public class TweenHandler : MonoBehaviour
 		}
 		else if(m_EffectType == e_EffectType.Scale)
 		{
-			iTween.ScaleTo(gameObject,iTween.Hash("x",1f,"y",1f,"mf_Time",mf_Time,"delay",mf_Delay,"looptype",loopType,"islocal",true,"easetype",effectType));
+			iTween.ScaleTo(gameObject,iTween.Hash("x",1f,"y",1f,"time",mf_Time,"delay",mf_Delay,"looptype",loopType,"islocal",true,"easetype",effectType));
 		}
 		else if(m_EffectType == e_EffectType.AlphaFade)
 		{

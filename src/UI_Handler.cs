@@ -119,7 +119,7 @@ public class UI_Handler : MonoBehaviour
 		case "Btn_Menu":
 				Time.timeScale = 1f;
 				
-				MyGamePrefs.si_MenupageEnableIndex = 0;
+				MyGamePrefs.si_CurrentPageID = 0;
 				Application.LoadLevel("Loading");
 				LoadingManager.SceneName = "Menu";
 		break;

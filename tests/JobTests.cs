@@ -463,16 +463,16 @@ public class JobTests
 	}
 
 	[Theory]
-	[InlineData("UI_Handler.OnBtnClick Btn_Watch", 0, true)]
-	[InlineData("UI_Handler.OnBtnClick Btn_CashDeduct", 500, true)]
-	[InlineData("UI_Handler.OnBtnClick Btn_CashDeduct", 499, false)]
-	public void ReviveByButtonCostsFiveHundredCoinsWhenPaidWith(string click, int coins, bool revived)
+	[InlineData("UI_Handler.OnBtnClick Btn_Watch", 0, 0, true)]
+	[InlineData("UI_Handler.OnBtnClick Btn_CashDeduct", 500, 0, true)]
+	[InlineData("UI_Handler.OnBtnClick Btn_CashDeduct", 499, 499, false)]
+	public void ReviveByButtonCostsFiveHundredCoinsWhenPaidWith(string click, int coins, int left, bool revived)
 	{
 		PlayerPrefs.SetInt(MyGamePrefs.TotalCash, coins);
 		Open("FinalScene", "wait 9", click, "wait 0.5");
 		Assert.Equal(!revived, Shown(LevelPage(3)));
 		Assert.Equal(revived, TimerScript._instance.mb_UpdateTime);
-		Assert.Equal(revived && coins >= 500 ? coins - 500 : coins, PlayerPrefs.GetInt(MyGamePrefs.TotalCash));
+		Assert.Equal(left, PlayerPrefs.GetInt(MyGamePrefs.TotalCash));
 	}
 
 	[Fact]

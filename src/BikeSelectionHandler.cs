@@ -71,8 +71,8 @@ public class BikeSelectionHandler : MonoBehaviour {
 
 		if(!PlayerPrefs.HasKey(MyGamePrefs.TotalUnlockedBikes))
 		{   //--- Making sure that the bike must be unlocked by default;
-			// Each character is one bike's lock flag, and only the first bike starts unlocked. The
-			// string length caps how many bikes Check_BikeDetails can index.
+			// Each character is one bike's lock flag, and only the first bike starts unlocked. Bikes
+			// past the string's end are read as locked.
 			PlayerPrefs.SetString(MyGamePrefs.TotalUnlockedBikes,"1000");
 		}
 
@@ -368,47 +368,47 @@ public class BikeSelectionHandler : MonoBehaviour {
 		}
 		else if(mbfifth)
 		{
-			mg_Cam.transform.position = Vector3.Lerp(mg_Cam.transform.position, new Vector3(3.65f, 8.2f, 0.4f), Time.deltaTime * 4.15f);
+			mg_Cam.transform.position = Vector3.Lerp(mg_Cam.transform.position, new Vector3(8.7f, 19.3f, 2.9f), Time.deltaTime * 4.15f);
 		}
 		else if(mbsix)
 		{
-			mg_Cam.transform.position = Vector3.Lerp(mg_Cam.transform.position, new Vector3(3.65f, 8.2f, 0.4f), Time.deltaTime * 4.15f);
+			mg_Cam.transform.position = Vector3.Lerp(mg_Cam.transform.position, new Vector3(8.7f, 19.3f, 2.9f), Time.deltaTime * 4.15f);
 		}
 		else if(mbseven)
 		{
-			mg_Cam.transform.position = Vector3.Lerp(mg_Cam.transform.position, new Vector3(3.65f, 8.2f, 0.4f), Time.deltaTime * 4.15f);
+			mg_Cam.transform.position = Vector3.Lerp(mg_Cam.transform.position, new Vector3(8.7f, 19.3f, 2.9f), Time.deltaTime * 4.15f);
 		}
 		else if(mbeight)
 		{
-			mg_Cam.transform.position = Vector3.Lerp(mg_Cam.transform.position, new Vector3(3.65f, 8.2f, 0.4f), Time.deltaTime * 4.15f);
+			mg_Cam.transform.position = Vector3.Lerp(mg_Cam.transform.position, new Vector3(8.7f, 19.3f, 2.9f), Time.deltaTime * 4.15f);
 		}
 		else if(mbnine)
 		{
-			mg_Cam.transform.position = Vector3.Lerp(mg_Cam.transform.position, new Vector3(3.65f, 8.2f, 0.4f), Time.deltaTime * 4.15f);
+			mg_Cam.transform.position = Vector3.Lerp(mg_Cam.transform.position, new Vector3(8.7f, 19.3f, 2.9f), Time.deltaTime * 4.15f);
 		}
 		else if(mbten)
 		{
-			mg_Cam.transform.position = Vector3.Lerp(mg_Cam.transform.position, new Vector3(3.65f, 8.2f, 0.4f), Time.deltaTime * 4.15f);
+			mg_Cam.transform.position = Vector3.Lerp(mg_Cam.transform.position, new Vector3(8.7f, 19.3f, 2.9f), Time.deltaTime * 4.15f);
 		}
 		else if(mbeleven)
 		{
-			mg_Cam.transform.position = Vector3.Lerp(mg_Cam.transform.position, new Vector3(3.65f, 8.2f, 0.4f), Time.deltaTime * 4.15f);
+			mg_Cam.transform.position = Vector3.Lerp(mg_Cam.transform.position, new Vector3(8.7f, 19.3f, 2.9f), Time.deltaTime * 4.15f);
 		}
 		else if(mb12)
 		{
-			mg_Cam.transform.position = Vector3.Lerp(mg_Cam.transform.position, new Vector3(3.65f, 8.2f, 0.4f), Time.deltaTime * 4.15f);
+			mg_Cam.transform.position = Vector3.Lerp(mg_Cam.transform.position, new Vector3(8.7f, 19.3f, 2.9f), Time.deltaTime * 4.15f);
 		}
 		else if(mb13)
 		{
-			mg_Cam.transform.position = Vector3.Lerp(mg_Cam.transform.position, new Vector3(3.65f, 8.2f, 0.4f), Time.deltaTime * 4.15f);
+			mg_Cam.transform.position = Vector3.Lerp(mg_Cam.transform.position, new Vector3(8.7f, 19.3f, 2.9f), Time.deltaTime * 4.15f);
 		}
 		else if(mb14)
 		{
-			mg_Cam.transform.position = Vector3.Lerp(mg_Cam.transform.position, new Vector3(3.65f, 8.2f, 0.4f), Time.deltaTime * 4.15f);
+			mg_Cam.transform.position = Vector3.Lerp(mg_Cam.transform.position, new Vector3(8.7f, 19.3f, 2.9f), Time.deltaTime * 4.15f);
 		}
 		else if(mb15)
 		{
-			mg_Cam.transform.position = Vector3.Lerp(mg_Cam.transform.position, new Vector3(3.65f, 8.2f, 0.4f), Time.deltaTime * 4.15f);
+			mg_Cam.transform.position = Vector3.Lerp(mg_Cam.transform.position, new Vector3(8.7f, 19.3f, 2.9f), Time.deltaTime * 4.15f);
 		}
 	}
 	
@@ -475,8 +475,8 @@ public class BikeSelectionHandler : MonoBehaviour {
 			mbfifth = true;
 			mb_FourthBike=false;
 
-			iTween.MoveTo(mg_BikeSets[2].gameObject,iTween.Hash("y", -50f, "delay",0,"time",0.5, "easetype", iTween.EaseType.linear));
-			iTween.MoveTo(mg_BikeSets[3].gameObject,iTween.Hash("y", 2.67f,"time", 0.5, "easetype", iTween.EaseType.linear));
+			iTween.MoveTo(mg_BikeSets[3].gameObject,iTween.Hash("y", -50f, "delay",0,"time",0.5, "easetype", iTween.EaseType.linear));
+			iTween.MoveTo(mg_BikeSets[4].gameObject,iTween.Hash("y", 4.6f,"time", 0.5, "easetype", iTween.EaseType.linear));
 			iTween.ScaleTo(mg_ButtonObj.gameObject,iTween.Hash("x", 1f, "y", 1f, "delay",0.25,"time", 0.5f, "easetype", iTween.EaseType.linear));
 			Btn_Prev.SetActive(true);
 			Btn_Next.SetActive(true);
@@ -486,8 +486,8 @@ public class BikeSelectionHandler : MonoBehaviour {
 			mbsix = true;
 			mbfifth = false;
 
-			iTween.MoveTo(mg_BikeSets[2].gameObject,iTween.Hash("y", -50f, "delay",0,"time",0.5, "easetype", iTween.EaseType.linear));
-			iTween.MoveTo(mg_BikeSets[3].gameObject,iTween.Hash("y", 2.67f,"time", 0.5, "easetype", iTween.EaseType.linear));
+			iTween.MoveTo(mg_BikeSets[4].gameObject,iTween.Hash("y", -50f, "delay",0,"time",0.5, "easetype", iTween.EaseType.linear));
+			iTween.MoveTo(mg_BikeSets[5].gameObject,iTween.Hash("y", 4.6f,"time", 0.5, "easetype", iTween.EaseType.linear));
 			iTween.ScaleTo(mg_ButtonObj.gameObject,iTween.Hash("x", 1f, "y", 1f, "delay",0.25,"time", 0.5f, "easetype", iTween.EaseType.linear));
 			Btn_Prev.SetActive(true);
 			Btn_Next.SetActive(true);
@@ -497,8 +497,8 @@ public class BikeSelectionHandler : MonoBehaviour {
 			mbseven = true;
 			mbsix = false;
 
-			iTween.MoveTo(mg_BikeSets[2].gameObject,iTween.Hash("y", -50f, "delay",0,"time",0.5, "easetype", iTween.EaseType.linear));
-			iTween.MoveTo(mg_BikeSets[3].gameObject,iTween.Hash("y", 2.67f,"time", 0.5, "easetype", iTween.EaseType.linear));
+			iTween.MoveTo(mg_BikeSets[5].gameObject,iTween.Hash("y", -50f, "delay",0,"time",0.5, "easetype", iTween.EaseType.linear));
+			iTween.MoveTo(mg_BikeSets[6].gameObject,iTween.Hash("y", 4.6f,"time", 0.5, "easetype", iTween.EaseType.linear));
 			iTween.ScaleTo(mg_ButtonObj.gameObject,iTween.Hash("x", 1f, "y", 1f, "delay",0.25,"time", 0.5f, "easetype", iTween.EaseType.linear));
 			Btn_Prev.SetActive(true);
 			Btn_Next.SetActive(true);
@@ -508,8 +508,8 @@ public class BikeSelectionHandler : MonoBehaviour {
 			mbeight = true;
 			mbseven = false;
 
-			iTween.MoveTo(mg_BikeSets[2].gameObject,iTween.Hash("y", -50f, "delay",0,"time",0.5, "easetype", iTween.EaseType.linear));
-			iTween.MoveTo(mg_BikeSets[3].gameObject,iTween.Hash("y", 2.67f,"time", 0.5, "easetype", iTween.EaseType.linear));
+			iTween.MoveTo(mg_BikeSets[6].gameObject,iTween.Hash("y", -50f, "delay",0,"time",0.5, "easetype", iTween.EaseType.linear));
+			iTween.MoveTo(mg_BikeSets[7].gameObject,iTween.Hash("y", 4.6f,"time", 0.5, "easetype", iTween.EaseType.linear));
 			iTween.ScaleTo(mg_ButtonObj.gameObject,iTween.Hash("x", 1f, "y", 1f, "delay",0.25,"time", 0.5f, "easetype", iTween.EaseType.linear));
 			Btn_Prev.SetActive(true);
 			Btn_Next.SetActive(true);
@@ -519,8 +519,8 @@ public class BikeSelectionHandler : MonoBehaviour {
 			mbnine = true;
 			mbeight = false;
 
-			iTween.MoveTo(mg_BikeSets[2].gameObject,iTween.Hash("y", -50f, "delay",0,"time",0.5, "easetype", iTween.EaseType.linear));
-			iTween.MoveTo(mg_BikeSets[3].gameObject,iTween.Hash("y", 2.67f,"time", 0.5 , "easetype", iTween.EaseType.linear));
+			iTween.MoveTo(mg_BikeSets[7].gameObject,iTween.Hash("y", -50f, "delay",0,"time",0.5, "easetype", iTween.EaseType.linear));
+			iTween.MoveTo(mg_BikeSets[8].gameObject,iTween.Hash("y", 4.6f,"time", 0.5 , "easetype", iTween.EaseType.linear));
 			iTween.ScaleTo(mg_ButtonObj.gameObject,iTween.Hash("x", 1f, "y", 1f, "delay",0.25,"time", 0.5f, "easetype", iTween.EaseType.linear));
 			Btn_Prev.SetActive(true);
 			Btn_Next.SetActive(true);
@@ -530,8 +530,8 @@ public class BikeSelectionHandler : MonoBehaviour {
 			mbten = true;
 			mbnine = false;
 
-			iTween.MoveTo(mg_BikeSets[2].gameObject,iTween.Hash("y", -50f, "delay",0,"time",0.5, "easetype", iTween.EaseType.linear));
-			iTween.MoveTo(mg_BikeSets[3].gameObject,iTween.Hash("y", 2.67f,"time", 0.5, "easetype", iTween.EaseType.linear));
+			iTween.MoveTo(mg_BikeSets[8].gameObject,iTween.Hash("y", -50f, "delay",0,"time",0.5, "easetype", iTween.EaseType.linear));
+			iTween.MoveTo(mg_BikeSets[9].gameObject,iTween.Hash("y", 4.6f,"time", 0.5, "easetype", iTween.EaseType.linear));
 			iTween.ScaleTo(mg_ButtonObj.gameObject,iTween.Hash("x", 1f, "y", 1f, "delay",0.25,"time", 0.5f, "easetype", iTween.EaseType.linear));
 			Btn_Prev.SetActive(true);
 			Btn_Next.SetActive(true);
@@ -541,8 +541,8 @@ public class BikeSelectionHandler : MonoBehaviour {
 			mbeleven = true;
 			mbten = false;
 
-			iTween.MoveTo(mg_BikeSets[2].gameObject,iTween.Hash("y", -50f, "delay",0,"time",0.5, "easetype", iTween.EaseType.linear));
-			iTween.MoveTo(mg_BikeSets[3].gameObject,iTween.Hash("y", 2.67f,"time", 0.5, "easetype", iTween.EaseType.linear));
+			iTween.MoveTo(mg_BikeSets[9].gameObject,iTween.Hash("y", -50f, "delay",0,"time",0.5, "easetype", iTween.EaseType.linear));
+			iTween.MoveTo(mg_BikeSets[10].gameObject,iTween.Hash("y", 4.6f,"time", 0.5, "easetype", iTween.EaseType.linear));
 			iTween.ScaleTo(mg_ButtonObj.gameObject,iTween.Hash("x", 1f, "y", 1f, "delay",0.25,"time", 0.5f, "easetype", iTween.EaseType.linear));
 			Btn_Prev.SetActive(true);
 			Btn_Next.SetActive(true);
@@ -552,8 +552,8 @@ public class BikeSelectionHandler : MonoBehaviour {
 			mb12=true;
 			mbeleven = false;
 
-			iTween.MoveTo(mg_BikeSets[2].gameObject,iTween.Hash("y", -50f, "delay",0,"time",0.5, "easetype", iTween.EaseType.linear));
-			iTween.MoveTo(mg_BikeSets[3].gameObject,iTween.Hash("y", 2.67f,"time", 0.5, "easetype", iTween.EaseType.linear));
+			iTween.MoveTo(mg_BikeSets[10].gameObject,iTween.Hash("y", -50f, "delay",0,"time",0.5, "easetype", iTween.EaseType.linear));
+			iTween.MoveTo(mg_BikeSets[11].gameObject,iTween.Hash("y", 4.6f,"time", 0.5, "easetype", iTween.EaseType.linear));
 			iTween.ScaleTo(mg_ButtonObj.gameObject,iTween.Hash("x", 1f, "y", 1f, "delay",0.25,"time", 0.5f, "easetype", iTween.EaseType.linear));
 			Btn_Prev.SetActive(true);
 			Btn_Next.SetActive(true);
@@ -563,8 +563,8 @@ public class BikeSelectionHandler : MonoBehaviour {
 			mb13=true;
 			mb12=false;
 
-			iTween.MoveTo(mg_BikeSets[2].gameObject,iTween.Hash("y", -50f, "delay",0,"time",0.5, "easetype", iTween.EaseType.linear));
-			iTween.MoveTo(mg_BikeSets[3].gameObject,iTween.Hash("y", 2.67f,"time", 0.5, "easetype", iTween.EaseType.linear));
+			iTween.MoveTo(mg_BikeSets[11].gameObject,iTween.Hash("y", -50f, "delay",0,"time",0.5, "easetype", iTween.EaseType.linear));
+			iTween.MoveTo(mg_BikeSets[12].gameObject,iTween.Hash("y", 4.6f,"time", 0.5, "easetype", iTween.EaseType.linear));
 			iTween.ScaleTo(mg_ButtonObj.gameObject,iTween.Hash("x", 1f, "y", 1f, "delay",0.25,"time", 0.5f, "easetype", iTween.EaseType.linear));
 			Btn_Prev.SetActive(true);
 			Btn_Next.SetActive(true);
@@ -574,8 +574,8 @@ public class BikeSelectionHandler : MonoBehaviour {
 			mb14=true;
 			mb13=false;
 
-			iTween.MoveTo(mg_BikeSets[2].gameObject,iTween.Hash("y", -50f, "delay",0,"time",0.5, "easetype", iTween.EaseType.linear));
-			iTween.MoveTo(mg_BikeSets[3].gameObject,iTween.Hash("y", 2.67f,"time", 0.5, "easetype", iTween.EaseType.linear));
+			iTween.MoveTo(mg_BikeSets[12].gameObject,iTween.Hash("y", -50f, "delay",0,"time",0.5, "easetype", iTween.EaseType.linear));
+			iTween.MoveTo(mg_BikeSets[13].gameObject,iTween.Hash("y", 4.6f,"time", 0.5, "easetype", iTween.EaseType.linear));
 			iTween.ScaleTo(mg_ButtonObj.gameObject,iTween.Hash("x", 1f, "y", 1f, "delay",0.25,"time", 0.5f, "easetype", iTween.EaseType.linear));
 			Btn_Prev.SetActive(true);
 			Btn_Next.SetActive(true);
@@ -585,8 +585,8 @@ public class BikeSelectionHandler : MonoBehaviour {
 			mb15=true;
 			mb14=false;
 
-			iTween.MoveTo(mg_BikeSets[2].gameObject,iTween.Hash("y", -50f, "delay",0,"time",0.5, "easetype", iTween.EaseType.linear));
-			iTween.MoveTo(mg_BikeSets[3].gameObject,iTween.Hash("y", 2.67f,"time", 0.5, "easetype", iTween.EaseType.linear));
+			iTween.MoveTo(mg_BikeSets[13].gameObject,iTween.Hash("y", -50f, "delay",0,"time",0.5, "easetype", iTween.EaseType.linear));
+			iTween.MoveTo(mg_BikeSets[14].gameObject,iTween.Hash("y", 4.6f,"time", 0.5, "easetype", iTween.EaseType.linear));
 			iTween.ScaleTo(mg_ButtonObj.gameObject,iTween.Hash("x", 1f, "y", 1f, "delay",0.25,"time", 0.5f, "easetype", iTween.EaseType.linear));
 			Btn_Prev.SetActive(true);
 			// Next is hidden at index 14 here, while Start hides it only at 15. The index also
@@ -650,8 +650,8 @@ public class BikeSelectionHandler : MonoBehaviour {
 			mb_FourthBike=true;
 			mbfifth = false;
 
-			iTween.MoveTo(mg_BikeSets[2].gameObject,iTween.Hash("y", 4.6f, "delay",0,"time",0.1, "easetype", iTween.EaseType.linear));
-			iTween.MoveTo(mg_BikeSets[3].gameObject,iTween.Hash("y", -50f,"delay", 0,"time",0.5, "easetype", iTween.EaseType.linear));
+			iTween.MoveTo(mg_BikeSets[3].gameObject,iTween.Hash("y", 2.67f, "delay",0,"time",0.1, "easetype", iTween.EaseType.linear));
+			iTween.MoveTo(mg_BikeSets[4].gameObject,iTween.Hash("y", -50f,"delay", 0,"time",0.5, "easetype", iTween.EaseType.linear));
 			iTween.ScaleTo(mg_ButtonObj.gameObject,iTween.Hash("x", 1f, "y", 1f, "delay",0.25,"time", 0.5f, "easetype", iTween.EaseType.linear));
 
 			Btn_Prev.SetActive(true);
@@ -662,8 +662,8 @@ public class BikeSelectionHandler : MonoBehaviour {
 			mbfifth = true;
 			mbsix = false;
 
-			iTween.MoveTo(mg_BikeSets[2].gameObject,iTween.Hash("y", 4.6f, "delay",0,"time",0.1, "easetype", iTween.EaseType.linear));
-			iTween.MoveTo(mg_BikeSets[3].gameObject,iTween.Hash("y", -50f,"delay", 0,"time",0.5, "easetype", iTween.EaseType.linear));
+			iTween.MoveTo(mg_BikeSets[4].gameObject,iTween.Hash("y", 4.6f, "delay",0,"time",0.1, "easetype", iTween.EaseType.linear));
+			iTween.MoveTo(mg_BikeSets[5].gameObject,iTween.Hash("y", -50f,"delay", 0,"time",0.5, "easetype", iTween.EaseType.linear));
 			iTween.ScaleTo(mg_ButtonObj.gameObject,iTween.Hash("x", 1f, "y", 1f, "delay",0.25,"time", 0.5f, "easetype", iTween.EaseType.linear));
 
 			Btn_Prev.SetActive(true);
@@ -674,8 +674,8 @@ public class BikeSelectionHandler : MonoBehaviour {
 			mbsix = true;
 			mbseven = false;
 
-			iTween.MoveTo(mg_BikeSets[2].gameObject,iTween.Hash("y", 4.6f, "delay",0,"time",0.1, "easetype", iTween.EaseType.linear));
-			iTween.MoveTo(mg_BikeSets[3].gameObject,iTween.Hash("y", -50f,"delay", 0,"time",0.5, "easetype", iTween.EaseType.linear));
+			iTween.MoveTo(mg_BikeSets[5].gameObject,iTween.Hash("y", 4.6f, "delay",0,"time",0.1, "easetype", iTween.EaseType.linear));
+			iTween.MoveTo(mg_BikeSets[6].gameObject,iTween.Hash("y", -50f,"delay", 0,"time",0.5, "easetype", iTween.EaseType.linear));
 			iTween.ScaleTo(mg_ButtonObj.gameObject,iTween.Hash("x", 1f, "y", 1f, "delay",0.25,"time", 0.5f, "easetype", iTween.EaseType.linear));
 
 			Btn_Prev.SetActive(true);
@@ -686,8 +686,8 @@ public class BikeSelectionHandler : MonoBehaviour {
 			mbseven = true;
 			mbeight = false;
 
-			iTween.MoveTo(mg_BikeSets[2].gameObject,iTween.Hash("y", 4.6f, "delay",0,"time",0.1, "easetype", iTween.EaseType.linear));
-			iTween.MoveTo(mg_BikeSets[3].gameObject,iTween.Hash("y", -50f,"delay", 0,"time",0.5, "easetype", iTween.EaseType.linear));
+			iTween.MoveTo(mg_BikeSets[6].gameObject,iTween.Hash("y", 4.6f, "delay",0,"time",0.1, "easetype", iTween.EaseType.linear));
+			iTween.MoveTo(mg_BikeSets[7].gameObject,iTween.Hash("y", -50f,"delay", 0,"time",0.5, "easetype", iTween.EaseType.linear));
 			iTween.ScaleTo(mg_ButtonObj.gameObject,iTween.Hash("x", 1f, "y", 1f, "delay",0.25,"time", 0.5f, "easetype", iTween.EaseType.linear));
 
 			Btn_Prev.SetActive(true);
@@ -698,8 +698,8 @@ public class BikeSelectionHandler : MonoBehaviour {
 			mbeight = true;
 			mbnine = false;
 
-			iTween.MoveTo(mg_BikeSets[2].gameObject,iTween.Hash("y", 4.6f, "delay",0,"time",0.1, "easetype", iTween.EaseType.linear));
-			iTween.MoveTo(mg_BikeSets[3].gameObject,iTween.Hash("y", -50f,"delay", 0,"time",0.5, "easetype", iTween.EaseType.linear));
+			iTween.MoveTo(mg_BikeSets[7].gameObject,iTween.Hash("y", 4.6f, "delay",0,"time",0.1, "easetype", iTween.EaseType.linear));
+			iTween.MoveTo(mg_BikeSets[8].gameObject,iTween.Hash("y", -50f,"delay", 0,"time",0.5, "easetype", iTween.EaseType.linear));
 			iTween.ScaleTo(mg_ButtonObj.gameObject,iTween.Hash("x", 1f, "y", 1f, "delay",0.25,"time", 0.5f, "easetype", iTween.EaseType.linear));
 
 			Btn_Prev.SetActive(true);
@@ -710,8 +710,8 @@ public class BikeSelectionHandler : MonoBehaviour {
 			mbnine = true;
 			mbten = false;
 
-			iTween.MoveTo(mg_BikeSets[2].gameObject,iTween.Hash("y", 4.6f, "delay",0,"time",0.1, "easetype", iTween.EaseType.linear));
-			iTween.MoveTo(mg_BikeSets[3].gameObject,iTween.Hash("y", -50f,"delay", 0,"time",0.5, "easetype", iTween.EaseType.linear));
+			iTween.MoveTo(mg_BikeSets[8].gameObject,iTween.Hash("y", 4.6f, "delay",0,"time",0.1, "easetype", iTween.EaseType.linear));
+			iTween.MoveTo(mg_BikeSets[9].gameObject,iTween.Hash("y", -50f,"delay", 0,"time",0.5, "easetype", iTween.EaseType.linear));
 			iTween.ScaleTo(mg_ButtonObj.gameObject,iTween.Hash("x", 1f, "y", 1f, "delay",0.25,"time", 0.5f, "easetype", iTween.EaseType.linear));
 
 			Btn_Prev.SetActive(true);
@@ -722,8 +722,8 @@ public class BikeSelectionHandler : MonoBehaviour {
 			mbten = true;
 			mbeleven = false;
 
-			iTween.MoveTo(mg_BikeSets[2].gameObject,iTween.Hash("y", 4.6f, "delay",0,"time",0.1, "easetype", iTween.EaseType.linear));
-			iTween.MoveTo(mg_BikeSets[3].gameObject,iTween.Hash("y", -50f,"delay", 0,"time",0.5, "easetype", iTween.EaseType.linear));
+			iTween.MoveTo(mg_BikeSets[9].gameObject,iTween.Hash("y", 4.6f, "delay",0,"time",0.1, "easetype", iTween.EaseType.linear));
+			iTween.MoveTo(mg_BikeSets[10].gameObject,iTween.Hash("y", -50f,"delay", 0,"time",0.5, "easetype", iTween.EaseType.linear));
 			iTween.ScaleTo(mg_ButtonObj.gameObject,iTween.Hash("x", 1f, "y", 1f, "delay",0.25,"time", 0.5f, "easetype", iTween.EaseType.linear));
 
 			Btn_Prev.SetActive(true);
@@ -734,8 +734,8 @@ public class BikeSelectionHandler : MonoBehaviour {
 			mbeleven = true;
 			mb12 = false;
 
-			iTween.MoveTo(mg_BikeSets[2].gameObject,iTween.Hash("y", 4.6f, "delay",0,"time",0.1, "easetype", iTween.EaseType.linear));
-			iTween.MoveTo(mg_BikeSets[3].gameObject,iTween.Hash("y", -50f,"delay", 0,"time",0.5, "easetype", iTween.EaseType.linear));
+			iTween.MoveTo(mg_BikeSets[10].gameObject,iTween.Hash("y", 4.6f, "delay",0,"time",0.1, "easetype", iTween.EaseType.linear));
+			iTween.MoveTo(mg_BikeSets[11].gameObject,iTween.Hash("y", -50f,"delay", 0,"time",0.5, "easetype", iTween.EaseType.linear));
 			iTween.ScaleTo(mg_ButtonObj.gameObject,iTween.Hash("x", 1f, "y", 1f, "delay",0.25,"time", 0.5f, "easetype", iTween.EaseType.linear));
 
 			Btn_Prev.SetActive(true);
@@ -746,8 +746,8 @@ public class BikeSelectionHandler : MonoBehaviour {
 			mb12 = true;
 			mb13 = false;
 
-			iTween.MoveTo(mg_BikeSets[2].gameObject,iTween.Hash("y", 4.6f, "delay",0,"time",0.1, "easetype", iTween.EaseType.linear));
-			iTween.MoveTo(mg_BikeSets[3].gameObject,iTween.Hash("y", -50f,"delay", 0,"time",0.5, "easetype", iTween.EaseType.linear));
+			iTween.MoveTo(mg_BikeSets[11].gameObject,iTween.Hash("y", 4.6f, "delay",0,"time",0.1, "easetype", iTween.EaseType.linear));
+			iTween.MoveTo(mg_BikeSets[12].gameObject,iTween.Hash("y", -50f,"delay", 0,"time",0.5, "easetype", iTween.EaseType.linear));
 			iTween.ScaleTo(mg_ButtonObj.gameObject,iTween.Hash("x", 1f, "y", 1f, "delay",0.25,"time", 0.5f, "easetype", iTween.EaseType.linear));
 
 			Btn_Prev.SetActive(true);
@@ -758,8 +758,8 @@ public class BikeSelectionHandler : MonoBehaviour {
 			mb13 = true;
 			mb14 = false;
 
-			iTween.MoveTo(mg_BikeSets[2].gameObject,iTween.Hash("y", 4.6f, "delay",0,"time",0.1, "easetype", iTween.EaseType.linear));
-			iTween.MoveTo(mg_BikeSets[3].gameObject,iTween.Hash("y", -50f,"delay", 0,"time",0.5, "easetype", iTween.EaseType.linear));
+			iTween.MoveTo(mg_BikeSets[12].gameObject,iTween.Hash("y", 4.6f, "delay",0,"time",0.1, "easetype", iTween.EaseType.linear));
+			iTween.MoveTo(mg_BikeSets[13].gameObject,iTween.Hash("y", -50f,"delay", 0,"time",0.5, "easetype", iTween.EaseType.linear));
 			iTween.ScaleTo(mg_ButtonObj.gameObject,iTween.Hash("x", 1f, "y", 1f, "delay",0.25,"time", 0.5f, "easetype", iTween.EaseType.linear));
 
 			Btn_Prev.SetActive(true);
@@ -770,8 +770,8 @@ public class BikeSelectionHandler : MonoBehaviour {
 			mb14 = true;
 			mb15 = false;
 
-			iTween.MoveTo(mg_BikeSets[2].gameObject,iTween.Hash("y", 4.6f, "delay",0,"time",0.1, "easetype", iTween.EaseType.linear));
-			iTween.MoveTo(mg_BikeSets[3].gameObject,iTween.Hash("y", -50f,"delay", 0,"time",0.5, "easetype", iTween.EaseType.linear));
+			iTween.MoveTo(mg_BikeSets[13].gameObject,iTween.Hash("y", 4.6f, "delay",0,"time",0.1, "easetype", iTween.EaseType.linear));
+			iTween.MoveTo(mg_BikeSets[14].gameObject,iTween.Hash("y", -50f,"delay", 0,"time",0.5, "easetype", iTween.EaseType.linear));
 			iTween.ScaleTo(mg_ButtonObj.gameObject,iTween.Hash("x", 1f, "y", 1f, "delay",0.25,"time", 0.5f, "easetype", iTween.EaseType.linear));
 
 			Btn_Prev.SetActive(true);
@@ -783,8 +783,8 @@ public class BikeSelectionHandler : MonoBehaviour {
 			// chain that is still true takes priority.
 			mb15 = true;
 
-			iTween.MoveTo(mg_BikeSets[2].gameObject,iTween.Hash("y", 4.6f, "delay",0,"time",0.1, "easetype", iTween.EaseType.linear));
-			iTween.MoveTo(mg_BikeSets[3].gameObject,iTween.Hash("y", -50f,"delay", 0,"time",0.5, "easetype", iTween.EaseType.linear));
+			iTween.MoveTo(mg_BikeSets[14].gameObject,iTween.Hash("y", 4.6f, "delay",0,"time",0.1, "easetype", iTween.EaseType.linear));
+			iTween.MoveTo(mg_BikeSets[15].gameObject,iTween.Hash("y", -50f,"delay", 0,"time",0.5, "easetype", iTween.EaseType.linear));
 			iTween.ScaleTo(mg_ButtonObj.gameObject,iTween.Hash("x", 1f, "y", 1f, "delay",0.25,"time", 0.5f, "easetype", iTween.EaseType.linear));
 
 			Btn_Prev.SetActive(true);
@@ -796,12 +796,13 @@ public class BikeSelectionHandler : MonoBehaviour {
 	
 	void Check_BikeDetails(int Bikeval)
 	{
-		char[] haystack=PlayerPrefs.GetString(MyGamePrefs.TotalUnlockedBikes).ToCharArray();
-		// The unlock string holds one character per bike, '1' meaning unlocked, so Bikeval must be
-		// less than its length or indexing throws. With the default "1000", only bikes 0 to 3 can
-		// be looked up.
+		char[] haystack=PlayerPrefs.GetString(MyGamePrefs.TotalUnlockedBikes).PadRight(mg_Bikes.Length,'0').ToCharArray();
+		// The unlock string holds one character per bike, '1' meaning unlocked; it is padded with
+		// '0' to one character per bike, so the default "1000" also covers bikes 4 and up.
 		if(haystack[Bikeval] == '1')
 		{
+			// A price still pending from browsing past a locked bike must not replace Play.
+			CancelInvoke("Set_Bikeproperties");
 			iTween.ScaleTo(mg_CostPanel.gameObject,iTween.Hash("x", 0f, "y", 0f, "time", 0.5f, "easetype", iTween.EaseType.linear));
 
 			// Hiding the cost panel right away makes the scale tween above have no visible effect.
@@ -853,7 +854,7 @@ public class BikeSelectionHandler : MonoBehaviour {
 	
 	void Check_Purchase()
 	{
-		char[] haystack=PlayerPrefs.GetString(MyGamePrefs.TotalUnlockedBikes).ToCharArray();
+		char[] haystack=PlayerPrefs.GetString(MyGamePrefs.TotalUnlockedBikes).PadRight(mg_Bikes.Length,'0').ToCharArray();
 		
 		// The coins are read again from PlayerPrefs instead of using _iTotalCash, so coins changed
 		// on the shop page are counted. A price equal to the balance still buys the bike.
@@ -973,7 +974,7 @@ public class BikeSelectionHandler : MonoBehaviour {
 		// lowering the count, and the unlock is simply written again.
 		if(PlayerPrefs.GetInt (videosKey [_iBikeCount - 1])<= 0)
 		{
-			char[] haystack=PlayerPrefs.GetString(MyGamePrefs.TotalUnlockedBikes).ToCharArray();
+			char[] haystack=PlayerPrefs.GetString(MyGamePrefs.TotalUnlockedBikes).PadRight(mg_Bikes.Length,'0').ToCharArray();
 			// This uses the same per-character unlock flag as a coin purchase, so both paths leave
 			// identical saved state.
 			haystack[_iBikeCount]='1';

@@ -55,7 +55,7 @@ public class GameManager : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Revives the player; called twice in a row by Watcvideosuccess.Revive, and the second call changes nothing.
+	/// Revives the player: the life popup's Btn_Watch and Btn_CashDeduct, and a finished rewarded video.
 	/// </summary>
 	public void Call_VideoSuccessEvent()
 	{

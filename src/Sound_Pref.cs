@@ -24,8 +24,8 @@ public class Sound_Pref : MonoBehaviour
 	}
 	void Start () 
 	{
-		// Both toggles write the same global AudioListener volume, so the music check below
-		// overrides the sound result.
+		// Both toggles write the same global AudioListener volume, so audio plays only while both
+		// are on.
 		if(Sound)
 		{
 			Sound_Btn.GetComponent<Image>().sprite = Sound_On;
@@ -39,11 +39,11 @@ public class Sound_Pref : MonoBehaviour
 			Text_Status.text = "Sound Off";
 		}
 		
-		// With sound off and music on, this sets volume back to 1.
+		// With sound off and music on, the volume stays at the sound result.
 		if(music)
 		{
 			music_Btn.GetComponent<Image>().sprite = music_on;
-			AudioListener.volume = 1;
+			AudioListener.volume = Sound ? 1 : 0;
 			Musicstatus.text = "Music On";
 		}
 		else
@@ -74,7 +74,7 @@ public class Sound_Pref : MonoBehaviour
 		else
 		{
 			Debug.Log("----Sound On");
-			AudioListener.volume = 1;
+			AudioListener.volume = music ? 1 : 0;
 			Sound = true;
 			Sound_Btn.GetComponent<Image>().sprite = Sound_On;
 			Text_Status.text = "Sound On";
@@ -88,7 +88,7 @@ public class Sound_Pref : MonoBehaviour
 			Sound_Manager._instance.Sound_Button.GetComponent<AudioSource>().Play();
 		}
 		// Muting music also mutes all audio, since it drives the same AudioListener volume as the
-		// sound toggle.
+		// sound toggle; turning it back on keeps sound's setting.
 		if(music_Btn.GetComponent<Image>().sprite == music_on)
 		{
 			AudioListener.volume = 0;
@@ -98,7 +98,7 @@ public class Sound_Pref : MonoBehaviour
 		}
 		else
 		{
-			AudioListener.volume = 1;
+			AudioListener.volume = Sound ? 1 : 0;
 			music = true;
 			music_Btn.GetComponent<Image>().sprite = music_on;
 			Musicstatus.text = "Music On";

@@ -44,6 +44,14 @@ public class TweenHandler : MonoBehaviour
 		Down
 	}
 
+	void Awake ()
+	{
+		// The position set in the editor is the slide target. It is stored once, before the first
+		// enable pushes the element off screen, so a later enable after a reverse slide keeps it.
+		mf_XVal = transform.localPosition.x;
+		mf_YVal = transform.localPosition.y;
+	}
+
 	void OnEnable () 
 	{
 		// Every enable hides the element again, so a page must call Call_Anim after each
@@ -55,11 +63,8 @@ public class TweenHandler : MonoBehaviour
 	{
 		if(m_EffectType == e_EffectType.Slide)
 		{
-			// The position set in the editor is stored as the slide target before the element is
-			// pushed 1000 units off screen.
-			Vector3 pos = transform.localPosition;
-			mf_XVal = pos.x;
-			mf_YVal = pos.y;
+			// The element is pushed 1000 units off screen from its stored slide target.
+			Vector3 pos = new Vector3(mf_XVal, mf_YVal, transform.localPosition.z);
 			if(m_SlideFrom == e_SlideFrom.Left)
 			{
 				pos.x -= 1000;
@@ -239,9 +244,7 @@ public class TweenHandler : MonoBehaviour
 			}
 			else
 			{
-				// For images the fade goes toward the stored original alpha, then the completion
-				// handler sets alpha to zero.
-				iTween.ValueTo(gameObject,iTween.Hash("from",gameObject.GetComponent<Image>().color.a,"to",mc_Originalcolor.a,"Time",mf_Time,"delay",mf_RevDelay,"easetype",effectType,"onupdate","SpriteFade","oncomplete","OnSpriteFadeReverseComplete","oncompletetarget",gameObject));
+				iTween.ValueTo(gameObject,iTween.Hash("from",gameObject.GetComponent<Image>().color.a,"to",0,"Time",mf_Time,"delay",mf_RevDelay,"easetype",effectType,"onupdate","SpriteFade","oncomplete","OnSpriteFadeReverseComplete","oncompletetarget",gameObject));
 			}
 		}
 		else if(m_EffectType == e_EffectType.ImageFill)
@@ -251,7 +254,7 @@ public class TweenHandler : MonoBehaviour
 		
 		if(mb_WithAlphaFade)
 		{
-			iTween.ValueTo(gameObject,iTween.Hash("from",gameObject.GetComponent<Image>().color.a,"to",mc_Originalcolor.a,"Time",mf_Time,"delay",mf_RevDelay,"easetype",effectType,"onupdate","SpriteFade","oncomplete","OnSpriteFadeReverseComplete","oncompletetarget",gameObject));
+			iTween.ValueTo(gameObject,iTween.Hash("from",gameObject.GetComponent<Image>().color.a,"to",0,"Time",mf_Time,"delay",mf_RevDelay,"easetype",effectType,"onupdate","SpriteFade","oncomplete","OnSpriteFadeReverseComplete","oncompletetarget",gameObject));
 		}
 		if(mb_isBG)
 		{

@@ -67,6 +67,8 @@ public class UI_Handler : MonoBehaviour
 		case "Btn_Resume":
 				GameManager._instance.m_GameState = GameManager.e_GAMESTATE.GamePlay;
 				GameManager._instance.Start_PlayerSounds();
+				// A resume within the pause's first second drops the freeze still pending.
+				CancelInvoke("StopTime");
 				Time.timeScale = 1f;
 				RequesttoDisableUIObject(0);
 		break;

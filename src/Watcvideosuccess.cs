@@ -55,7 +55,6 @@ public class Watcvideosuccess : MonoBehaviour
 		{
 			if (result)
 			{
-				GameManager._instance.Call_VideoSuccessEvent();
                 ContinueGame ();
 			}            
         });

@@ -200,15 +200,26 @@ namespace UnityEngine
 
 	public class MonoBehaviour : Behaviour
 	{
+		Dictionary<string, int> cancels = new Dictionary<string, int>();
+
 		public void Invoke(string methodName, float time)
 		{
-			StartCoroutine(Later(methodName, time));
+			StartCoroutine(Later(methodName, time, cancels.GetValueOrDefault(methodName)));
 		}
 
-		IEnumerator Later(string methodName, float time)
+		/// <summary>
+		/// Drops the pending Invokes of the method: those made before this call no longer run.
+		/// </summary>
+		public void CancelInvoke(string methodName)
+		{
+			cancels[methodName] = cancels.GetValueOrDefault(methodName) + 1;
+		}
+
+		IEnumerator Later(string methodName, float time, int cancelled)
 		{
 			yield return new WaitForSeconds(time);
-			Call(methodName);
+			if(cancels.GetValueOrDefault(methodName) == cancelled)
+				Call(methodName);
 		}
 
 		public void StartCoroutine(string methodName, object value = null)

@@ -163,6 +163,12 @@ public class JobTests
 		Do("wait 1");
 		Assert.All(Enumerable.Range(0, 5), id => Assert.False(Shown(MenuPage(id))));
 		Assert.Equal(0, packs.GetComponent<Image>().color.a);
+
+		// A page turned off and on again after its tween-out still slides back to its place.
+		MenuPage(0).SetActive(false);
+		MenuPage(0).SetActive(true);
+		Do("UIAnimHandler.Call_EnablePage 0", "wait 1");
+		Assert.Equal(new Vector3(0, 100, 0), GameObject.Find("Btn_Play").transform.localPosition);
 	}
 
 	[Fact]
@@ -172,6 +178,7 @@ public class JobTests
 		Open("Menu", "wait 0.1");
 		Sound_Pref pref = Get<Sound_Pref>();
 		Assert.Equal("Sound Off", pref.Text_Status.text);
+		Assert.Equal(0, AudioListener.volume);
 		Assert.Same(pref.Sound_Off, pref.Sound_Btn.sprite);
 
 		Do("Sound_Pref.Btn_SoundClick");
@@ -260,6 +267,46 @@ public class JobTests
 		Assert.Equal(-13.31f, bikes.mg_BikeSets[0].transform.position.y);
 		Assert.False(bikes.Btn_Prev.activeSelf);
 		Assert.True(bikes.Btn_Play.activeSelf);
+
+		// Back to the owned bike before the locked bike's price shows: the price never comes.
+		Do("BikeSelectionHandler.On_BtnClick Btn_Next", "wait 0.2", "BikeSelectionHandler.On_BtnClick Btn_Prev", "wait 1");
+		Assert.True(bikes.Btn_Play.activeSelf);
+		Assert.False(bikes.Btn_Buy.activeSelf);
+		Assert.DoesNotContain("Exception", log.ToString());
+	}
+
+	[Fact]
+	public void AGarageOfSixBikesShowsEachBikePastTheFourth()
+	{
+		// A scene with more bikes than the example's four; sets 4 and 5 wait below the garage like the others.
+		Engine.SceneBuilder = scene =>
+		{
+			Scenes.Build(scene);
+			BikeSelectionHandler garage = Get<BikeSelectionHandler>();
+			garage.mi_BikeCost = new[] { 1000, 3000, 5000, 7000, 9000 };
+			Array.Resize(ref garage.mg_Bikes, 6);
+			Array.Resize(ref garage.mg_BikeSets, 6);
+			Array.Resize(ref garage.Btn_VidoeUnlock, 6);
+			for(int i = 4; i < 6; i++)
+			{
+				garage.mg_BikeSets[i] = new GameObject("BikeSet" + i);
+				garage.mg_BikeSets[i].transform.position = new Vector3(9.94f, -50, 3.34f);
+				garage.Btn_VidoeUnlock[i] = new GameObject("Btn_VideoUnlock" + i);
+			}
+		};
+		Open("BikeSelection", "wait 0.6");
+		for(int i = 0; i < 5; i++)
+			Do("BikeSelectionHandler.On_BtnClick Btn_Next", "wait 1");
+		BikeSelectionHandler bikes = Get<BikeSelectionHandler>();
+		Assert.Equal("Bike Count : 5", LastLine("Bike Count"));
+		Assert.Equal(new[] { -50f, -50f, -50f, -50f, -50f, 4.6f }, bikes.mg_BikeSets.Select(b => b.transform.position.y));
+		Assert.InRange(bikes.mg_Cam.transform.position.x, 8.69f, 8.72f);
+		Assert.Equal("9000", bikes.Text_BikePrice.GetComponent<Text>().text);
+		Assert.True(bikes.Btn_VidoeUnlock[5].activeSelf);
+
+		Do("BikeSelectionHandler.On_BtnClick Btn_Prev", "wait 1", "BikeSelectionHandler.On_BtnClick Btn_Prev", "wait 1");
+		Assert.Equal(new[] { -50f, -50f, -50f, 2.67f, -50f, -50f }, bikes.mg_BikeSets.Select(b => b.transform.position.y));
+		Assert.DoesNotContain("Exception", log.ToString());
 	}
 
 	[Fact]
@@ -374,6 +421,10 @@ public class JobTests
 		Assert.True(Playing(s => s.Sound_PlayBG));
 		Assert.Equal(1, Time.timeScale);
 		Assert.False(Shown(LevelPage(0)));
+
+		// A resume within the pause's first second keeps time running.
+		Do("UI_Handler.OnBtnClick Btn_Pause", "wait 0.5", "UI_Handler.OnBtnClick Btn_Resume", "wait 1");
+		Assert.Equal(1, Time.timeScale);
 	}
 
 	[Fact]

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using System.Collections.Generic;
 
 public class MenuHandler : MonoBehaviour 
 {
@@ -34,17 +33,15 @@ public class MenuHandler : MonoBehaviour
 
 	public GameObject[] 	Btn_MG;
 
-	/// <summary>
-	/// Coins are read from PlayerPrefs every Start, so all five labels show the same saved total.
-	/// </summary>
-	static Dictionary<string,int> gl;
-	
 	// Use this for initialization
 	void Awake () 
 	{
 		_instance = this;
 	}
 	
+	/// <summary>
+	/// Coins are read from PlayerPrefs every Start, so all five labels show the same saved total.
+	/// </summary>
 	void Start () 
 	{
 		// Checked in order, so when several flags are set the last true one decides whether the

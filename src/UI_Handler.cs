@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -18,8 +17,6 @@ public class UI_Handler : MonoBehaviour
 	public int mi_TotalCash;
 
 	public GameObject LifePanel;
-
-	static Dictionary<string, int> gm;
 
 	void Awake()
 	{

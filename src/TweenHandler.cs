@@ -149,7 +149,6 @@ public class TweenHandler : MonoBehaviour
 		{
 			if(mb_IsText)
 			{
-				mc_Originalcolor = mc_Originalcolor;
 				// Runs 0.1 seconds shorter than mf_Time, and the completion handler sets the exact
 				// final alpha.
 				iTween.ValueTo(gameObject,iTween.Hash("from",gameObject.GetComponent<Text>().color.a,"to",mf_AlphaVal,"Time",mf_Time - 0.1f,"delay",mf_Delay,"easetype",effectType,"onupdate","TextFade","oncomplete","OnTextFadeComplete","oncompletetarget",gameObject));

@@ -796,10 +796,10 @@ public class BikeSelectionHandler : MonoBehaviour {
 	
 	void Check_BikeDetails(int Bikeval)
 	{
-		char[] haystack=PlayerPrefs.GetString(MyGamePrefs.TotalUnlockedBikes).PadRight(mg_Bikes.Length,'0').ToCharArray();
+		char[] unlockFlags=PlayerPrefs.GetString(MyGamePrefs.TotalUnlockedBikes).PadRight(mg_Bikes.Length,'0').ToCharArray();
 		// The unlock string holds one character per bike, '1' meaning unlocked; it is padded with
 		// '0' to one character per bike, so the default "1000" also covers bikes 4 and up.
-		if(haystack[Bikeval] == '1')
+		if(unlockFlags[Bikeval] == '1')
 		{
 			// A price still pending from browsing past a locked bike must not replace Play.
 			CancelInvoke("Set_Bikeproperties");
@@ -854,7 +854,7 @@ public class BikeSelectionHandler : MonoBehaviour {
 	
 	void Check_Purchase()
 	{
-		char[] haystack=PlayerPrefs.GetString(MyGamePrefs.TotalUnlockedBikes).PadRight(mg_Bikes.Length,'0').ToCharArray();
+		char[] unlockFlags=PlayerPrefs.GetString(MyGamePrefs.TotalUnlockedBikes).PadRight(mg_Bikes.Length,'0').ToCharArray();
 		
 		// The coins are read again from PlayerPrefs instead of using _iTotalCash, so coins changed
 		// on the shop page are counted. A price equal to the balance still buys the bike.
@@ -864,8 +864,8 @@ public class BikeSelectionHandler : MonoBehaviour {
 			print("---- Unlckd Bike:::: "+_iBikeCount);
 			// The bike is marked unlocked and saved before the coins are taken. Check_BikeDetails
 			// then sees the new '1' and swaps Buy for Play.
-			haystack[_iBikeCount]='1';
-			PlayerPrefs.SetString(MyGamePrefs.TotalUnlockedBikes,new string(haystack));
+			unlockFlags[_iBikeCount]='1';
+			PlayerPrefs.SetString(MyGamePrefs.TotalUnlockedBikes,new string(unlockFlags));
 			// The balance is read again at subtraction time. For example, 5000 coins and a 3000
 			// price leave 2000 coins.
 			PlayerPrefs.SetInt(MyGamePrefs.TotalCash,PlayerPrefs.GetInt(MyGamePrefs.TotalCash) - mi_BikeCost[_iBikeCount-1]);
@@ -974,11 +974,11 @@ public class BikeSelectionHandler : MonoBehaviour {
 		// lowering the count, and the unlock is simply written again.
 		if(PlayerPrefs.GetInt (videosKey [_iBikeCount - 1])<= 0)
 		{
-			char[] haystack=PlayerPrefs.GetString(MyGamePrefs.TotalUnlockedBikes).PadRight(mg_Bikes.Length,'0').ToCharArray();
+			char[] unlockFlags=PlayerPrefs.GetString(MyGamePrefs.TotalUnlockedBikes).PadRight(mg_Bikes.Length,'0').ToCharArray();
 			// This uses the same per-character unlock flag as a coin purchase, so both paths leave
 			// identical saved state.
-			haystack[_iBikeCount]='1';
-			PlayerPrefs.SetString(MyGamePrefs.TotalUnlockedBikes,new string(haystack));
+			unlockFlags[_iBikeCount]='1';
+			PlayerPrefs.SetString(MyGamePrefs.TotalUnlockedBikes,new string(unlockFlags));
 
 			// Unlocking by video also makes this bike the one that Play will use next, which a
 			// coin purchase does not do.
